@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// No members; a placeholder component.
+/// </summary>
+public class PoolingManager : MonoBehaviour
+{
+
+}
