@@ -210,7 +210,7 @@ public class Helper : MonoBehaviour {
 		GameObject.Find (name).GetComponent<BoxCollider> ().enabled = flag;
 	}
 
-	public void enable_disable_objects(GameObject go,bool flag, float time)
+	public void enable_disable_objects(GameObject go,bool flag, float time = 0f)
 	{
 		StartCoroutine (waitforgo (go, flag, time));
 	}

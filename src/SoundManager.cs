@@ -45,9 +45,9 @@ public class SoundManager : MonoBehaviour
     {
         // The click plays on every press, before the state changes.
         GameObject.Find("s_click_ui").GetComponent<AudioSource>().Play();
-        if (PlayerPrefs.GetInt("sound") == 0)
+        if (PlayerPrefs.GetInt("sound") == 1)
         {
-             PlayerPrefs.SetInt("sound", 1);
+             PlayerPrefs.SetInt("sound", 0);
             GameObject.Find("SoundBtn").transform.GetChild(0).GetComponent<Image>().overrideSprite = soundOn;
             GameObject.Find("s_bg").GetComponent<AudioSource>().Play();
         }
@@ -55,7 +55,7 @@ public class SoundManager : MonoBehaviour
         {
             GameObject.Find("SoundBtn").transform.GetChild(0).GetComponent<Image>().overrideSprite = soundOff;
 
-            PlayerPrefs.SetInt("sound", 0);
+            PlayerPrefs.SetInt("sound", 1);
             GameObject.Find("s_bg").GetComponent<AudioSource>().Stop();
         }
     }

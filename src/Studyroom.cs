@@ -185,9 +185,9 @@ public class Studyroom : MonoBehaviour {
         yield return new WaitForSeconds(0.2f);
         for (int i = 0; i < Sign.Length; i++)
         {
-            // Reads the "lockIcon_kh" + index keys. A purchase stores its key under the lock
-            // object's own name instead, see Coin().
-            if (PlayerPrefs.GetInt("lockIcon_kh" + i) == 1){
+            // Reads the "lockIcon_st" + index keys that a purchase stores under the lock object's
+            // own name, see Coin().
+            if (PlayerPrefs.GetInt("lockIcon_st" + i) == 1){
                 Sign[i].transform.GetChild(2).GetComponent<tk2dButton>().enabled = false;
                 Sign[i].transform.GetChild(2).GetComponent<SpriteRenderer>().enabled = false;
                 Sign[i].transform.GetChild(2).GetComponent<BoxCollider>().enabled = false;

@@ -30,9 +30,9 @@ public class UIManager : MonoBehaviour
         // needs at least six children.
         for (int i = 0; i < machineReskinPrice.Length; i++)
         {
-            GameObject.Find("filling_machine_content").transform.GetChild(i).GetChild(0).GetComponent <Text>().text = truckPrice[i].ToString();
-            GameObject.Find("start_machine_content").transform.GetChild(i).GetChild(0).GetComponent<Text>().text = truckPrice[i].ToString();
-            GameObject.Find("packing_machine_content").transform.GetChild(i).GetChild(0).GetComponent<Text>().text = truckPrice[i].ToString();
+            GameObject.Find("filling_machine_content").transform.GetChild(i).GetChild(0).GetComponent <Text>().text = machineReskinPrice[i].ToString();
+            GameObject.Find("start_machine_content").transform.GetChild(i).GetChild(0).GetComponent<Text>().text = machineReskinPrice[i].ToString();
+            GameObject.Find("packing_machine_content").transform.GetChild(i).GetChild(0).GetComponent<Text>().text = machineReskinPrice[i].ToString();
         }
 
         // First check after four seconds, then every second for this object's lifetime.
@@ -679,19 +679,19 @@ public class UIManager : MonoBehaviour
 
 
     /// <summary>
-    /// Child 0 follows key "2x" and child 1 follows key "4x". A value of 1 hides the lock overlay
+    /// Child 0 follows key "x2" and child 1 follows key "x4". A value of 1 hides the lock overlay
     /// and enables the tk2dButton. Nothing here relocks them.
     /// </summary>
     void CheckPowerUps(GameObject go)
     {
-        if (PlayerPrefs.GetInt("2x") == 1)
+        if (PlayerPrefs.GetInt("x2") == 1)
         {
             go.transform.GetChild(0).GetChild(0).transform.localScale = new Vector2(0, 0);
 
             go.transform.GetChild(0).GetComponent<tk2dButton>().enabled = true;
         }
 
-        if (PlayerPrefs.GetInt("4x") == 1)
+        if (PlayerPrefs.GetInt("x4") == 1)
         {
             go.transform.GetChild(1).GetChild(0).transform.localScale = new Vector2(0, 0);
 
