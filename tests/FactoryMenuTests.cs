@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class FactoryMenuTests : GameTest
@@ -51,5 +52,121 @@ public class FactoryMenuTests : GameTest
         Assert.Equal("1_loading", Scene);
         Assert.True(music.isPlaying);
         Assert.Same(music.gameObject, Find("s_bg"));
+    }
+
+    [Fact]
+    public void F2_LoadingSlidesTheMaskAndOpensTheChosenSceneElseTheSelection()
+    {
+        void LoadingScene()
+        {
+            Make("DepthMask");
+            Add<Loading>("Loading");
+        }
+        GetName._currentObj = "3_GamePlay_Factory_2";
+        Open("1_loading", LoadingScene, "2_selection", "3_GamePlay_Factory_2");
+        Player.Run(3.9f);
+        Assert.Equal("1_loading", Scene);
+        Assert.InRange(Find("DepthMask").transform.position.x, 2.9f, 3.15f);
+        Player.Run(0.2f);
+        Assert.Equal("3_GamePlay_Factory_2", Scene);
+
+        GetName._currentObj = "";
+        SceneManager.LoadSceneAsync("1_loading");
+        Player.Run(4.2f);
+        Assert.Equal("2_selection", Scene);
+    }
+
+    static void SelectionScene()
+    {
+        Add<Helper>("Helper");
+        Add<tk2dTextMesh>("c_text");
+        for (int i = 2; i <= 5; i++)
+        {
+            var location = Make("location" + i);
+            location.AddComponent<SpriteRenderer>().color = new Color(0.5f, 0.5f, 0.5f);
+            location.AddComponent<tk2dButton>().enabled = false;
+            location.AddComponent<_2dxFX_Shiny_Reflect>().enabled = false;
+            Make("loc" + i, location);
+        }
+        for (int i = 1; i <= 5; i++) Add<BoxCollider>("factory" + i);
+        Make("reward_panel").transform.localScale = Vector3.zero;
+        Add<AudioSource>("s_click_ui");
+        Add<AudioSource>("s_coin");
+        Add<ParticleSystem>("p_coin");
+        Add<SelectionManager>("SelectionManager");
+    }
+
+    static void OpenSelection() => Open("2_selection", SelectionScene, "0_mainMenu", "1_loading");
+
+    [Fact]
+    public void F3_SelectionShowsBoughtLocationsBuysOthersAndOpensFactories()
+    {
+        PlayerPrefs.SetInt("coin", 70000);
+        PlayerPrefs.SetInt("loc3", 1);
+        OpenSelection();
+        var manager = Find("SelectionManager");
+        Assert.Equal("70000", Find("c_text").GetComponent<tk2dTextMesh>().text);
+        Assert.Equal(0f, Find("loc3").transform.localScale.x);
+        Assert.True(Find("location3").GetComponent<tk2dButton>().enabled);
+        Assert.True(Find("location3").GetComponent<_2dxFX_Shiny_Reflect>().enabled);
+        Assert.False(Find("location2").GetComponent<tk2dButton>().enabled);
+
+        manager.SendMessage("loc4");
+        Assert.Equal(70000, PlayerPrefs.GetInt("coin"));
+        Assert.Equal(0, PlayerPrefs.GetInt("loc4"));
+        manager.SendMessage("loc2");
+        Assert.Equal(20000, PlayerPrefs.GetInt("coin"));
+        Assert.Equal(1, PlayerPrefs.GetInt("loc2"));
+        Assert.Equal("20000", Find("c_text").GetComponent<tk2dTextMesh>().text);
+        Assert.True(Find("location2").GetComponent<tk2dButton>().enabled);
+        Assert.Equal(1f, Find("location2").GetComponent<SpriteRenderer>().color.r);
+        Player.Run(0.7f);
+        Assert.Equal(0f, Find("loc2").transform.localScale.x);
+
+        manager.SendMessage("factory1");
+        Assert.Equal("3_0_DesignGamePlay", GetName._currentObj);
+        Assert.Equal("3_GamePlay_Factory_1", GetName._currentObj2);
+        Player.Run(0.1f);
+        Assert.Equal("1_loading", Scene);
+
+        OpenSelection();
+        Find("SelectionManager").SendMessage("factory1");
+        Assert.Equal("3_GamePlay_Factory_1", GetName._currentObj);
+        Find("SelectionManager").SendMessage("home");
+        Player.Run(0.1f);
+        Assert.Equal("0_mainMenu", Scene);
+    }
+
+    [Fact]
+    public void F4_DailyRewardOpensOnceADayAndClaimsCoins()
+    {
+        PlayerPrefs.SetInt("coin", 500);
+        OpenSelection();
+        Player.Run(0.6f);
+        Assert.True(Shown("reward_panel"));
+        Assert.False(Find("factory3").GetComponent<BoxCollider>().enabled);
+
+        Find("SelectionManager").SendMessage("RewardClaim");
+        Assert.Equal(600, PlayerPrefs.GetInt("coin"));
+        Player.Run(2.1f);
+        Assert.Equal("600", Find("c_text").GetComponent<tk2dTextMesh>().text);
+        Assert.False(Find("factory3").GetComponent<BoxCollider>().enabled);
+        Player.Run(0.5f);
+        Assert.Equal(0f, Find("reward_panel").transform.localScale.x);
+        Assert.True(Find("factory3").GetComponent<BoxCollider>().enabled);
+
+        Find("SelectionManager").SendMessage("GetOneKCoins");
+        Assert.Equal("1600", Find("c_text").GetComponent<tk2dTextMesh>().text);
+
+        Player.AddScene(FactoryTest.FactoryScene, FactoryTest.BuildFactoryScene);
+        SceneManager.LoadSceneAsync(FactoryTest.FactoryScene);
+        Player.Run(0.6f);
+        Assert.True(Shown("ind_panel"));
+        Assert.Equal(0f, Find("top_bar").transform.localScale.x);
+
+        OpenSelection();
+        Player.Run(0.6f);
+        Assert.False(Shown("reward_panel"));
+        Assert.True(Find("factory3").GetComponent<BoxCollider>().enabled);
     }
 }

@@ -8,8 +8,9 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public abstract class GameTest
+public abstract class GameTest : System.IDisposable
 {
+    public void Dispose() => System.IO.File.WriteAllLines("/tmp/log_" + GetType().Name + ".txt", Player.Log);
     protected GameTest()
     {
         Player.Reset();
@@ -23,7 +24,7 @@ public abstract class GameTest
         return go;
     }
 
-    protected static GameObject Make(string name, GameObject parent) => Make(name, parent.transform);
+    protected static GameObject Make(string name, GameObject parent) => Make(name, parent?.transform);
 
     protected static T Add<T>(string name, GameObject parent = null) where T : Component, new() =>
         Make(name, parent?.transform).AddComponent<T>();
