@@ -8,9 +8,8 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public abstract class GameTest : System.IDisposable
+public abstract class GameTest
 {
-    public void Dispose() => System.IO.File.WriteAllLines("/tmp/log_" + GetType().Name + ".txt", Player.Log);
     protected GameTest()
     {
         Player.Reset();
