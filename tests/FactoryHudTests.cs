@@ -23,6 +23,9 @@ public class FactoryHudTests : FactoryTest
         var label = Find("left0").GetComponent<tk2dTextMesh>();
         Assert.Equal("15 |1065", label.text);
 
+        var stray = Make("stray").AddComponent<BoxCollider>();
+        Find("sensor0").SendMessage("OnTriggerEnter", stray);
+        Assert.Equal("15 |1065", label.text);
         for (int i = 0; i < 14; i++) Packet(Find("sensor0"));
         Assert.Equal("1 |1065", label.text);
         Assert.Equal(14f / 15f, Find("bar0").transform.localScale.x, 3);
@@ -364,5 +367,109 @@ public class FactoryHudTests : FactoryTest
         Find("score").GetComponent<Text>().text = "250";
         Player.Run(1f);
         Assert.Equal("125", Find("ScoreToCoin").GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void TruckCapacityFollowsEachSkin()
+    {
+        int[] capacity = { 10, 15, 20, 35, 40, 45, 50, 65, 70, 75, 100, 105, 120, 25 };
+        OpenFactory();
+        for (int k = 1; k <= 14; k++)
+        {
+            Find("truck0").GetComponent<SpriteRenderer>().sprite = new Sprite { name = "truck_" + k };
+            Player.Run(1f);
+            int c = capacity[k - 1];
+            Assert.Equal(c + " |" + (c * 50 + c + 300), Find("left0").GetComponent<tk2dTextMesh>().text);
+        }
+    }
+
+    [Fact]
+    public void TruckSkinsAndUnitsAreKeptPerFactory()
+    {
+        PlayerPrefs.SetInt("coin", 5000);
+        PlayerPrefs.SetInt("truck_2", 1);
+        Open("3_GamePlay_Factory_2", BuildFactoryScene);
+        var ui = Find("UIManager");
+        Player.Tap(Find("truck0"));
+        Player.Press(Child("t_content", 1), ui, "ChangeTruckMachine");
+        Player.Tap(Find("unlock_1"));
+        ui.SendMessage("UnlockUnit");
+        Assert.Equal("truck/truck_2", PlayerPrefs.GetString("unit_0Factory_2"));
+        Assert.Equal(1, PlayerPrefs.GetInt("unlock_1Factory_2"));
+
+        Open("3_GamePlay_Factory_5", BuildFactoryScene);
+        Assert.Equal("truck_1", Find("truck0").GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Null(Find("body1"));
+        Open("3_GamePlay_Factory_2", BuildFactoryScene);
+        Assert.Equal("truck_2", Find("truck0").GetComponent<SpriteRenderer>().sprite.name);
+        Assert.NotNull(Find("body1"));
+    }
+
+    [Fact]
+    public void ZoomBandsKeepTheLastScaleAtTheirEdges()
+    {
+        OpenFactory();
+        var camera = Find("Camera").GetComponent<Camera>();
+        foreach (var (size, scale) in new[] { (12f, 0.006f), (14f, 0.006f), (14.5f, 0.011f), (9f, 0.011f), (12.5f, 0.008f) })
+        {
+            camera.orthographicSize = size;
+            Player.Run(1f);
+            Assert.Equal(scale, Find("InGameCanvas").transform.localScale.x);
+        }
+    }
+
+    [Fact]
+    public void MilestonePopsOnceWhenSeveralAreCrossedAtOnce()
+    {
+        PlayerPrefs.SetInt("coin", 35000);
+        PlayerPrefs.SetInt("check", 1);
+        OpenFactory();
+        Player.Run(4.1f);
+        Assert.True(Shown("ind_mile_panel"));
+        Assert.Equal(4, PlayerPrefs.GetInt("check"));
+        Find("UIManager").SendMessage("CloseIndicator");
+        Player.Run(1f);
+        Assert.False(Shown("ind_mile_panel"));
+        PlayerPrefs.SetInt("coin", 40000);
+        Player.Run(1f);
+        Assert.True(Shown("ind_mile_panel"));
+        Assert.Equal(5, PlayerPrefs.GetInt("check"));
+    }
+
+    [Fact]
+    public void PurchasesGoThroughAtExactlyThePrice()
+    {
+        OpenFactory();
+        var ui = Find("UIManager");
+        PlayerPrefs.SetInt("coin", 2000);
+        Player.Press(Child("start_machine_content", 1), ui, "UnlockMe");
+        Assert.Equal(0, PlayerPrefs.GetInt("coin"));
+        Assert.Equal(1, PlayerPrefs.GetInt("start_machine_2"));
+
+        PlayerPrefs.SetInt("coin", 1000);
+        Player.Tap(Find("unlock_1"));
+        ui.SendMessage("UnlockUnit");
+        Assert.Equal(0, PlayerPrefs.GetInt("coin"));
+
+        PlayerPrefs.SetInt("coin", 4999);
+        ui.SendMessage("unlockboost1", Find("power_icon"));
+        Assert.Equal(0, PlayerPrefs.GetInt("x2"));
+        PlayerPrefs.SetInt("coin", 5000);
+        ui.SendMessage("unlockboost1", Find("power_icon"));
+        Assert.Equal(1, PlayerPrefs.GetInt("x2"));
+        PlayerPrefs.SetInt("coin", 5000);
+        ui.SendMessage("unlockboost1", Find("power_icon"));
+        Assert.Equal(5000, PlayerPrefs.GetInt("coin"));
+    }
+
+    [Fact]
+    public void StoredSoundIsAppliedOnlyInFactoryScenes()
+    {
+        PlayerPrefs.SetInt("sound", 1);
+        Open("2_selection", SoundScene);
+        Find("s_bg").GetComponent<AudioSource>().Play();
+        Player.Run(0.1f);
+        Assert.True(Find("s_bg").GetComponent<AudioSource>().isPlaying);
+        Assert.Null(Child("SoundBtn", 0).GetComponent<Image>().overrideSprite);
     }
 }

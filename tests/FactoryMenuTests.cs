@@ -40,6 +40,11 @@ public class FactoryMenuTests : GameTest
         Assert.Equal(0, PlayerPrefs.GetInt("sound"));
         Assert.True(music.isPlaying);
 
+        PlayerPrefs.SetInt("sound", 2);
+        menu.SendMessage("Mute");
+        Assert.Equal(2, PlayerPrefs.GetInt("sound"));
+        Assert.True(music.isPlaying);
+
         menu.SendMessage("policy");
         menu.SendMessage("rate");
         menu.SendMessage("more");
@@ -168,5 +173,64 @@ public class FactoryMenuTests : GameTest
         Player.Run(0.6f);
         Assert.False(Shown("reward_panel"));
         Assert.True(Find("factory3").GetComponent<BoxCollider>().enabled);
+    }
+
+    [Fact]
+    public void F5_DesignIntroEndsWhenFiveItemsAreDraggedIntoPlace()
+    {
+        PlayerPrefs.SetInt("coin", 300);
+        GetName._currentObj2 = "3_GamePlay_Factory_3";
+        Open("3_0_DesignGamePlay", () =>
+        {
+            Add<Helper>("Helper");
+            Add<UnityEngine.UI.Text>("coin_text");
+            foreach (var s in new[] { "s1", "s2", "s3", "s4", "s5", "s_machine" }) Add<AudioSource>(s);
+            Add<ParticleSystem>("task");
+            Make("belt0");
+            Add<Camera>("Main Camera").gameObject.tag = "MainCamera";
+            Find("Main Camera").transform.position = new Vector3(0, 0, -10);
+            for (int i = 1; i <= 5; i++) Add<BoxCollider>("item" + i).transform.position = new Vector3(-3, -1, 2);
+            Add<DragController>("DragController");
+        }, "3_GamePlay_Factory_3");
+        Assert.Equal("300", Find("coin_text").GetComponent<UnityEngine.UI.Text>().text);
+        for (int i = 1; i <= 5; i++) Helper.Instance.AddDrag("item" + i, 0.5f);
+        Player.Run(1.5f);
+        Assert.All(new[] { "s1", "s2", "s3", "s4", "s5" }, s => Assert.True(Find(s).GetComponent<AudioSource>().isPlaying));
+
+        var item1 = Find("item1");
+        Player.Drag(item1, new Vector3(400, 240, 0), new Vector3(448, 336, 0));
+        Assert.Equal(1f, item1.transform.position.x, 3);
+        Assert.Equal(2f, item1.transform.position.y, 3);
+        Assert.Equal(2f, item1.transform.position.z);
+        Player.Drag(item1, new Vector3(400, 240, 0));
+        Assert.Equal(1, Find("DragController").GetComponent<DragController>().counter);
+
+        for (int i = 2; i <= 5; i++) Player.Drag(Find("item" + i), new Vector3(300 + 20 * i, 200, 0));
+        Player.Run(0.1f);
+        Assert.True(Find("task").GetComponent<ParticleSystem>().isPlaying);
+        Assert.True(Find("s_machine").GetComponent<AudioSource>().isPlaying);
+        Assert.Equal(0f, Find("belt0").transform.localScale.x);
+        Player.Run(1.8f);
+        Assert.Equal("3_0_DesignGamePlay", Scene);
+        Player.Run(0.2f);
+        Assert.Equal("3_GamePlay_Factory_3", Scene);
+    }
+
+    [Fact]
+    public void LocationsSellAtExactlyTheirPriceAndNotACoinLess()
+    {
+        int[] prices = { 50000, 100000, 150000, 200000 };
+        OpenSelection();
+        for (int i = 2; i <= 5; i++)
+        {
+            PlayerPrefs.SetInt("coin", prices[i - 2] - 1);
+            Find("SelectionManager").SendMessage("loc" + i);
+            Assert.Equal(0, PlayerPrefs.GetInt("loc" + i));
+            PlayerPrefs.SetInt("coin", prices[i - 2]);
+            Find("SelectionManager").SendMessage("loc" + i);
+            Assert.Equal(1, PlayerPrefs.GetInt("loc" + i));
+            Assert.Equal(0, PlayerPrefs.GetInt("coin"));
+            Assert.True(Find("location" + i).GetComponent<_2dxFX_Shiny_Reflect>().enabled);
+        }
     }
 }

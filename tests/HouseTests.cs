@@ -83,6 +83,9 @@ public class HouseTests : GameTest
         Assert.False(selection.seat1.activeSelf);
         Player.Run(0.8f);
         Assert.True(selection.seat1.activeSelf && selection.seat2.activeSelf);
+        Find("selection").SendMessage("ok");
+        Player.Run(1f);
+        Assert.Equal("selection", Scene);
 
         Find("selection").SendMessage("Launge");
         Assert.Equal("showAdInGame(main)", Player.AndroidCalls.Last());
@@ -209,6 +212,8 @@ public class HouseTests : GameTest
         Open("StudyRoom", () => RoomScene<Studyroom>("StudyRoom", "lockIcon_st"));
         var room = Find("StudyRoom");
         var study = room.GetComponent<Studyroom>();
+        study.panel_open(10);
+        Assert.True(study.painting.GetComponent<BoxCollider>().enabled);
         study.panel_open(8);
         Assert.True(study.plant_panel.activeSelf);
         study.panel_open(3);
@@ -309,6 +314,9 @@ public class HouseTests : GameTest
                 type.GetField("Purchaze_Pannel").SetValue(room, Child(room.gameObject, 1));
             }
         });
+        UIData.viewstate = 0;
+        Find("UIData").SendMessage("viewsuccess");
+        Assert.Equal(0, PlayerPrefs.GetInt("revenue"));
         Find("lunge").SendMessage("getcoin");
         Assert.Equal(11, UIData.viewstate);
         Assert.Equal("showVideoInGame()", Player.AndroidCalls.Last());
@@ -408,5 +416,27 @@ public class HouseTests : GameTest
         Assert.Equal("Bedroom", Scene);
         Assert.True(Logged("build index -1 couldn't be loaded"));
         Assert.Equal("Bedroom", Scene);
+    }
+
+    [Fact]
+    public void LockIconsPriceTheirStyleAndUnknownNamesOpenNoPanel()
+    {
+        Open("Lunge", () => RoomScene<lunge>("lunge", "lockIcon_lu"));
+        var lunge = Find("lunge").GetComponent<lunge>();
+        GetName._currentObj = "lockIcon_lu3";
+        Find("lunge").SendMessage("LockIcon");
+        Player.Run(0.4f);
+        Assert.Equal("1000", lunge.Coin_purchazed.GetComponent<tk2dTextMesh>().text);
+        Assert.True(lunge.Purchaze_Pannel.activeSelf);
+        Find("lunge").SendMessage("Close");
+        Player.Run(0.4f);
+        Assert.False(lunge.Purchaze_Pannel.activeSelf);
+        Assert.True(Find("lockIcon_lu3").GetComponent<BoxCollider>().enabled);
+
+        GetName._currentObj = "style1";
+        Find("lunge").SendMessage("LockIcon");
+        Player.Run(0.4f);
+        Assert.False(lunge.Purchaze_Pannel.activeSelf);
+        Assert.False(lunge.Floor.GetComponent<BoxCollider>().enabled);
     }
 }
