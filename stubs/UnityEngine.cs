@@ -104,7 +104,6 @@ namespace UnityEngine
             destroyed = true;
             transform.parent?.children.Remove(transform);
             all.Remove(this);
-            Engine.Prune();
         }
     }
 
@@ -293,7 +292,7 @@ namespace UnityEngine
         // Coroutines and repeats end with their object's deactivation or destruction.
         internal static void Prune()
         {
-            coroutines.RemoveAll(c => c.done || !c.owner.gameObject.activeInHierarchy || c.owner == null);
+            coroutines.RemoveAll(c => c.done || !c.owner.gameObject.activeInHierarchy);
             repeats.RemoveAll(r => r.owner == null);
             behaviours.RemoveAll(b => b == null);
         }
