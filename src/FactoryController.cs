@@ -6,23 +6,23 @@ public class FactoryController : MonoBehaviour
 	{
 		// A missing key reads as 0, so unsaved factories stay silent; only a stored value of
 		// exactly 1 logs.
-		if (PlayerPrefs.GetInt("factory_1") == 1)
+		if (PlayerPrefs.GetInt("f1") == 1)
 		{
 			MonoBehaviour.print("{facctory 1 is now working }");
 		}
-		if (PlayerPrefs.GetInt("factory_2") == 1)
+		if (PlayerPrefs.GetInt("f2") == 1)
 		{
 			MonoBehaviour.print("{facctory 2 is now working }");
 		}
-		if (PlayerPrefs.GetInt("factory_3") == 1)
+		if (PlayerPrefs.GetInt("f3") == 1)
 		{
 			MonoBehaviour.print("{facctory 3 is now working }");
 		}
-		if (PlayerPrefs.GetInt("factory_4") == 1)
+		if (PlayerPrefs.GetInt("f4") == 1)
 		{
 			MonoBehaviour.print("{facctory 4 is now working }");
 		}
-		if (PlayerPrefs.GetInt("factory_5") == 1)
+		if (PlayerPrefs.GetInt("f5") == 1)
 		{
 			MonoBehaviour.print("{facctory 5 is now working }");
 		}

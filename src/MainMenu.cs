@@ -21,8 +21,9 @@ public class MainMenu : MonoBehaviour
         // Find assumes it exists in the scene, or these lines throw.
         DontDestroyOnLoad(GameObject.Find("s_bg"));
         GameObject.Find("s_bg").GetComponent<AudioSource>().enabled = true;
-        // Play only when idle, so coming back to the menu does not restart the track.
-        if (!GameObject.Find("s_bg").GetComponent<AudioSource>().isPlaying)
+        // Play only when idle and the stored "sound" is 0 (on), so coming back to the menu does
+        // not restart the track and a muted menu stays quiet.
+        if (!GameObject.Find("s_bg").GetComponent<AudioSource>().isPlaying && PlayerPrefs.GetInt("sound") == 0)
         {
             GameObject.Find("s_bg").GetComponent<AudioSource>().Play();
         }

@@ -667,12 +667,13 @@ namespace UnityEngine
             Engine.Send(go, "OnMouseUp", null);
         }
 
-        /// <summary>A button's press: its message goes to target only while the button is enabled.</summary>
+        /// <summary>A button's press: its message goes to target only while the button, and its collider if it has one, is enabled.</summary>
         public static void Press(GameObject button, GameObject target, string message, object arg = null)
         {
             var tk = button.GetComponent<tk2dButton>();
             var ui = button.GetComponent<UI.Button>();
-            if (!button.activeInHierarchy || tk != null && !tk.enabled || ui != null && !ui.enabled) return;
+            var hit = button.GetComponent<Collider>();
+            if (!button.activeInHierarchy || tk != null && !tk.enabled || ui != null && !ui.enabled || hit != null && !hit.enabled) return;
             if (ui != null) EventSystems.EventSystem.current.currentSelectedGameObject = button;
             target.SendMessage(message, arg);
         }

@@ -235,8 +235,9 @@ public class FactoryEffectsTests : GameTest
     [Fact]
     public void F18_FactoriesAreReportedAndTheExitMinuteIsKept()
     {
-        PlayerPrefs.SetInt("factory_2", 1);
-        PlayerPrefs.SetInt("factory_3", 2);
+        Open("2_selection", FactoryMenuTests.SelectionScene, "1_loading");
+        Find("SelectionManager").SendMessage("factory2");
+        Player.Run(0.1f);
         int minute = DateTime.Now.Minute;
         Open("books", () =>
         {
@@ -244,8 +245,7 @@ public class FactoryEffectsTests : GameTest
             Add<DateTimeFetcher>("clock");
             Add<Notdestroy>("kept");
         }, "next");
-        Assert.True(Logged("{facctory 2 is now working }"));
-        Assert.False(Logged("{facctory 3 is now working }"));
+        Assert.Contains("{facctory 2 is now working }", Assert.Single(Player.Log, l => l.Contains("is now working")));
         Assert.InRange(PlayerPrefs.GetInt("current_time"), minute, minute + 1);
 
         UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("next");

@@ -63,7 +63,8 @@ public class FactoryHudTests : FactoryTest
         var pile = Find("pile").GetComponent<coinController>();
         Player.Run(0.4f);
         Assert.Equal(0f, Child("pile", 0).transform.localScale.x);
-        Assert.False(pile.GetComponent<BoxCollider>().enabled);
+        Player.Press(pile.gameObject, pile.gameObject, "CashYourCoin");
+        Assert.False(Find("s_coinbell").GetComponent<AudioSource>().isPlaying);
 
         pile.coinArray.Add(810);
         pile.coinArray.Add(1065);

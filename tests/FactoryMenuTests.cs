@@ -35,6 +35,7 @@ public class FactoryMenuTests : GameTest
 
         menu.SendMessage("Mute");
         Assert.Equal(1, PlayerPrefs.GetInt("sound"));
+        Player.Run(2.1f);
         Assert.False(music.isPlaying);
         menu.SendMessage("Mute");
         Assert.Equal(0, PlayerPrefs.GetInt("sound"));
@@ -81,7 +82,7 @@ public class FactoryMenuTests : GameTest
         Assert.Equal("2_selection", Scene);
     }
 
-    static void SelectionScene()
+    internal static void SelectionScene()
     {
         Add<Helper>("Helper");
         Add<tk2dTextMesh>("c_text");
@@ -149,7 +150,8 @@ public class FactoryMenuTests : GameTest
         OpenSelection();
         Player.Run(0.6f);
         Assert.True(Shown("reward_panel"));
-        Assert.False(Find("factory3").GetComponent<BoxCollider>().enabled);
+        Player.Press(Find("factory3"), Find("SelectionManager"), "factory3");
+        Assert.Equal(0, PlayerPrefs.GetInt("f3"));
 
         Find("SelectionManager").SendMessage("RewardClaim");
         Assert.Equal(600, PlayerPrefs.GetInt("coin"));
