@@ -342,7 +342,7 @@ public class FactoryHudTests : FactoryTest
     }
 
     [Fact]
-    public void F15_MiniGameRecordsTheFactoryAndTurnsTheScoreIntoCoins()
+    public void F15_MiniGameRecordsTheFactoryTurnsTheScoreIntoCoinsAndBringsThemBackOnce()
     {
         OpenFactory();
         Player.AddScene("main", () =>
@@ -350,6 +350,7 @@ public class FactoryHudTests : FactoryTest
             var values = Add<GetValues>("GetValues");
             values.score = Add<Text>("score").gameObject;
             values.ScoreToCoin = Add<Text>("ScoreToCoin").gameObject;
+            Add<BoxCollider>("back").gameObject.AddComponent<LoadIceCreamFactory>();
         });
         LoadIceCreamFactory.AddScore = 40;
         Object.DontDestroyOnLoad(Find("s_bg"));
@@ -368,6 +369,18 @@ public class FactoryHudTests : FactoryTest
         Find("score").GetComponent<Text>().text = "250";
         Player.Run(1f);
         Assert.Equal("125", Find("ScoreToCoin").GetComponent<Text>().text);
+
+        int coin = PlayerPrefs.GetInt("coin");
+        Player.Tap(Find("back"));
+        Player.Run(0.1f);
+        Assert.Equal(FactoryScene, Scene);
+        Assert.Equal(coin + 125, PlayerPrefs.GetInt("coin"));
+        Find("UIManager").SendMessage("MiniGame");
+        Player.Run(0.1f);
+        Player.Tap(Find("back"));
+        Player.Run(0.1f);
+        Assert.Equal(FactoryScene, Scene);
+        Assert.Equal(coin + 125, PlayerPrefs.GetInt("coin"));
     }
 
     [Fact]
