@@ -405,6 +405,14 @@ namespace UnityEngine
         public static Vector3 mousePosition { get; internal set; }
         public static bool GetKey(KeyCode key) => keys.Contains(key);
         public static bool GetMouseButton(int button) => button == 0 && mouse;
+        internal static readonly List<Touch> touches = new List<Touch>();
+        public static int touchCount => touches.Count;
+        public static Touch GetTouch(int index) => touches[index];
+    }
+
+    public struct Touch
+    {
+        public Vector2 position;
     }
 
     public enum ScreenOrientation { Landscape, LandscapeLeft }
@@ -689,6 +697,14 @@ namespace UnityEngine
             Input.mousePosition = position;
         }
 
+        /// <summary>Holds a finger at each screen point (none lifts them all); the first is also reported as the mouse.</summary>
+        public static void Touch(params Vector2[] points)
+        {
+            Input.touches.Clear();
+            foreach (var p in points) Input.touches.Add(new Touch { position = p });
+            Mouse(points.Length > 0, points.Length > 0 ? points[0] : Input.mousePosition);
+        }
+
         /// <summary>Destroys every object and clears the build list, PlayerPrefs, logs, tweens and calls.</summary>
         public static void Reset()
         {
@@ -705,6 +721,7 @@ namespace UnityEngine
             AndroidCalls.Clear();
             GL.Quads.Clear();
             Input.keys.Clear();
+            Input.touches.Clear();
             Input.mouse = false;
             Time.now = 0;
             Time.timeScale = 1f;

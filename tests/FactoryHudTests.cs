@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -381,6 +382,44 @@ public class FactoryHudTests : FactoryTest
         Player.Run(0.1f);
         Assert.Equal(FactoryScene, Scene);
         Assert.Equal(coin + 125, PlayerPrefs.GetInt("coin"));
+    }
+
+    [Fact]
+    public void F20_DragPansTheCameraPinchZoomsItIntoAnotherBandOnlyWhileEnabled()
+    {
+        void Gesture(params (float x0, float y0, float x1, float y1)[] fingers)
+        {
+            Player.Touch(fingers.Select(f => new Vector2(f.x0, f.y0)).ToArray());
+            Player.Run(1 / 30f);
+            Player.Touch(fingers.Select(f => new Vector2(f.x1, f.y1)).ToArray());
+            Player.Run(1 / 30f);
+            Player.Touch();
+        }
+        OpenFactory();
+        var camera = Find("Camera").GetComponent<Camera>();
+        var under = camera.ScreenToWorldPoint(new Vector3(400, 240));
+        Gesture((400, 240, 300, 140));
+        var moved = camera.ScreenToWorldPoint(new Vector3(300, 140));
+        Assert.Equal(under.x, moved.x, 3);
+        Assert.Equal(under.y, moved.y, 3);
+        Assert.NotEqual(0f, camera.transform.position.x);
+
+        Player.Run(1f);
+        Assert.Equal(0.008f, Find("InGameCanvas").transform.localScale.x);
+        Gesture((350, 240, 300, 240), (450, 240, 500, 240));
+        Assert.Equal(10f, camera.orthographicSize);
+        Player.Run(1f);
+        Assert.Equal(0.006f, Find("InGameCanvas").transform.localScale.x);
+
+        camera.GetComponent<ZoomAndPaneManager>().enabled = false;
+        var at = camera.transform.position;
+        Gesture((400, 240, 450, 240));
+        Gesture((400, 240, 450, 240), (600, 240, 500, 240));
+        Assert.Equal(10f, camera.orthographicSize);
+        Assert.Equal(at.x, camera.transform.position.x);
+        Player.Tap(Find("start_machine0"));
+        Find("UIManager").SendMessage("CloseScroller");
+        Assert.True(camera.GetComponent<ZoomAndPaneManager>().enabled);
     }
 
     [Fact]
