@@ -22,7 +22,7 @@ public class GetValues : MonoBehaviour
     {
 
     }
-    void start()
+    void Start()
     {
         print("转换位置");
         GameObject.Find("Level/GameField").transform.localPosition = new Vector3(-3, 0, 0);

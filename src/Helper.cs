@@ -44,20 +44,20 @@ public class Helper : MonoBehaviour {
 	{
 		GameObject rotateObject = GameObject.Find (f_name);
 
-		iTween.RotateTo (rotateObject, iTween.Hash("x",rotationX,"y",rotationY,"z",rotationZ,"islocal",isLocal,"time",f_time,"easetype",easeType,"looptype",loop));
+		iTween.RotateTo (rotateObject, iTween.Hash("x",rotationX,"y",rotationY,"z",rotationZ,"islocal",isLocal,"time",f_time,"easetype",easeType.ToString(),"looptype",loop.ToString()));
 	}
 	public void RotateFun(string f_name,bool isLocal,easeType easeType,loopType loop,string rotationXYZ,float angleXYZ,float f_time,float delay)
 	{
 		GameObject rotateObject = GameObject.Find (f_name);
 
-		iTween.RotateTo (rotateObject, iTween.Hash(rotationXYZ,angleXYZ,"islocal",isLocal,"time",f_time,"easetype",easeType,"looptype",loop,"delay",delay));
+		iTween.RotateTo (rotateObject, iTween.Hash(rotationXYZ,angleXYZ,"islocal",isLocal,"time",f_time,"easetype",easeType.ToString(),"looptype",loop.ToString(),"delay",delay));
 	}
 
 	public void RotateFun(string f_name,bool isLocal,easeType easeType,loopType loop,string rotationXYZ,float angleXYZ,int speed)
 	{
 		GameObject rotateObject = GameObject.Find (f_name);
 
-		iTween.RotateTo (rotateObject, iTween.Hash(rotationXYZ,angleXYZ,"islocal",isLocal,"time",speed,"easetype",easeType,"looptype",loop));
+		iTween.RotateTo (rotateObject, iTween.Hash(rotationXYZ,angleXYZ,"islocal",isLocal,"time",speed,"easetype",easeType.ToString(),"looptype",loop.ToString()));
 	}
 
 	//play sound

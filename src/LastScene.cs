@@ -24,7 +24,7 @@ public class LastScene : MonoBehaviour
     void Update()
     {
        
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             // Back reloads the scene just before this one in build order.
             Application.LoadLevel(Application.loadedLevel - 1);

@@ -9,6 +9,10 @@ using DG.Tweening;
 public class MainMenu : MonoBehaviour
 {
     public GameObject revokeConsent;
+    /// <summary>
+    /// The "s_bg" kept across scenes since the first menu.
+    /// </summary>
+    static GameObject music;
 
     void Awake()
     {
@@ -18,7 +22,17 @@ public class MainMenu : MonoBehaviour
     {
 
         // The "s_bg" object survives scene loads so the music keeps playing across scenes; each
-        // Find assumes it exists in the scene, or these lines throw.
+        // Find assumes it exists in the scene, or these lines throw. A menu loaded again brings its
+        // own copy, which is switched off and removed so the kept one plays on alone.
+        foreach (AudioSource copy in FindObjectsOfType<AudioSource>())
+        {
+            if (music != null && copy.gameObject != music && copy.name == "s_bg")
+            {
+                copy.gameObject.SetActive(false);
+                Destroy(copy.gameObject);
+            }
+        }
+        music = GameObject.Find("s_bg");
         DontDestroyOnLoad(GameObject.Find("s_bg"));
         GameObject.Find("s_bg").GetComponent<AudioSource>().enabled = true;
         // Play only when idle and the stored "sound" is 0 (on), so coming back to the menu does

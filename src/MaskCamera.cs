@@ -24,6 +24,10 @@ public class MaskCamera : MonoBehaviour
 	/// it.
 	/// </summary>
 	Vector2? newHolePosition;
+	/// <summary>
+	/// True while the button is up, so the next stamp starts a stroke with no band to the last one.
+	/// </summary>
+	bool newStroke = true;
 
 	//Dont Delete for IOS
 
@@ -83,11 +87,11 @@ public class MaskCamera : MonoBehaviour
 			GL.Vertex3(topRect.xMin, topRect.yMin, 0.0f);
 
 			GL.End();
-			// Later calls also fill a quad from the previous stamp to the current one, so a fast
-			// stroke leaves a band with no gaps.
-			if (firstFrame)
+			// Later calls of a stroke also fill a quad from the previous stamp to the current one, so
+			// a fast stroke leaves a band with no gaps.
+			if (newStroke)
 			{
-				firstFrame = false;
+				newStroke = false;
 			}
 			else
 			{
@@ -109,8 +113,8 @@ public class MaskCamera : MonoBehaviour
 				GL.Vertex3(topRect.xMin, topRect.yMin, 0.0f);
 
 				GL.End();
-				PreviousRect = topRect;
 			}
+			PreviousRect = topRect;
 		}
 
 		GL.PopMatrix();
@@ -123,7 +127,7 @@ public class MaskCamera : MonoBehaviour
         // The last MaskCamera to start becomes the static instance.
         instance = this;
        
-        rnd = new RenderTexture(Screen.height,Screen.width, 0, RenderTextureFormat.ARGB32);
+        rnd = new RenderTexture(Screen.width,Screen.height, 0, RenderTextureFormat.ARGB32);
 
         rnd.anisoLevel = 0;
 		rnd.wrapMode = TextureWrapMode.Clamp;
@@ -166,6 +170,8 @@ public class MaskCamera : MonoBehaviour
                 
             }
         }
+        else
+            newStroke = true;
     }
 
 	public void OnPostRender()

@@ -22,6 +22,13 @@ public class PowerController : MonoBehaviour
 
     }
 
+    // A restart or another scene destroys PowerController and the booster's coroutine with it, so
+    // normal speed comes back here.
+    void OnDestroy()
+    {
+        Time.timeScale = 1f;
+    }
+
     public void _powerX()
     {
         GameObject.Find("s_click_ui").GetComponent<AudioSource>().Play();

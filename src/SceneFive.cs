@@ -12,10 +12,10 @@ public class SceneFive : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
-            // Fires on every frame Escape is held. It relies on the previous screen sitting one
-            // build index earlier.
+            // Fires once a press, so a held key steps back one screen. It relies on the previous
+            // screen sitting one build index earlier.
             Application.LoadLevel((Application.loadedLevel - 1));
         }
     }

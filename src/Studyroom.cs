@@ -52,10 +52,8 @@ public class Studyroom : MonoBehaviour {
             Helper.Instance.enable_disable_objects(wall_sign, true, 0);
             Floor.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("floor_change7") != null){
-                // The loop starts at 1, so a saved name that matches only element 0 of the list is
-                // never restored. Restoring also matches by sprite name, so names within one list
-                // must be unique.
-                for (int i = 1; i < floor_list.Length; i++){
+                // Restoring matches by sprite name, so names within one list must be unique.
+                for (int i = 0; i < floor_list.Length; i++){
                     if (PlayerPrefs.GetString("floor_change7") == floor_list[i].name){
                         Floor.GetComponent<SpriteRenderer>().sprite = floor_list[i];
                         Floor.SetActive(true);
@@ -70,7 +68,7 @@ public class Studyroom : MonoBehaviour {
             Helper.Instance.enable_disable_objects(chair_sign, true, 0);
             wall.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("wall_change8") != null){
-                for (int i = 1; i < wall_list.Length; i++){
+                for (int i = 0; i < wall_list.Length; i++){
                     if (PlayerPrefs.GetString("wall_change8") == wall_list[i].name){
                         wall.GetComponent<SpriteRenderer>().sprite = wall_list[i];
                         wall.SetActive(true);
@@ -85,7 +83,7 @@ public class Studyroom : MonoBehaviour {
             Helper.Instance.enable_disable_objects(table_sign, true, 0);
             chair.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("chair_change8") != null){
-                for (int i = 1; i < chair_list.Length; i++){
+                for (int i = 0; i < chair_list.Length; i++){
                     if (PlayerPrefs.GetString("chair_change8") == chair_list[i].name){
                         chair.GetComponent<SpriteRenderer>().sprite = chair_list[i];
                         chair.SetActive(true);
@@ -100,7 +98,7 @@ public class Studyroom : MonoBehaviour {
             Helper.Instance.enable_disable_objects(book_sign, true, 0);
             table.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("table_change9") != null){
-                for (int i = 1; i < table_list.Length; i++){
+                for (int i = 0; i < table_list.Length; i++){
                     if (PlayerPrefs.GetString("table_change9") == table_list[i].name){
                         table.GetComponent<SpriteRenderer>().sprite = table_list[i];
                         table.SetActive(true);
@@ -115,7 +113,7 @@ public class Studyroom : MonoBehaviour {
             Helper.Instance.enable_disable_objects(lamp_sign, true, 0);
             Book.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("book_change9") != null){
-                for (int i = 1; i < book_list.Length; i++){
+                for (int i = 0; i < book_list.Length; i++){
                     if (PlayerPrefs.GetString("book_change9") == book_list[i].name){
                         Book.GetComponent<SpriteRenderer>().sprite = book_list[i];
                         Book.SetActive(true);
@@ -130,7 +128,7 @@ public class Studyroom : MonoBehaviour {
             Helper.Instance.enable_disable_objects(painting_sign, true, 0);
             Lamp.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("lamp_change9") != null){
-                for (int i = 1; i < lamp_list.Length; i++){
+                for (int i = 0; i < lamp_list.Length; i++){
                     if (PlayerPrefs.GetString("lamp_change9") == lamp_list[i].name){
                         Lamp.GetComponent<SpriteRenderer>().sprite = lamp_list[i];
                         Lamp.SetActive(true);
@@ -145,7 +143,7 @@ public class Studyroom : MonoBehaviour {
             Helper.Instance.enable_disable_objects(plant_sign, true, 0);
             painting.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("painting_change9") != null){
-                for (int i = 1; i < painting_list.Length; i++){
+                for (int i = 0; i < painting_list.Length; i++){
                     if (PlayerPrefs.GetString("painting_change9") == painting_list[i].name){
                         painting.GetComponent<SpriteRenderer>().sprite = painting_list[i];
                         painting.SetActive(true);
@@ -160,7 +158,7 @@ public class Studyroom : MonoBehaviour {
             Helper.Instance.enable_disable_objects(plant_sign, false, 0);
             Plant.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("plant_change9") != null){
-                for (int i = 1; i < plant_list.Length; i++){
+                for (int i = 0; i < plant_list.Length; i++){
                     if (PlayerPrefs.GetString("plant_change9") == plant_list[i].name){
                         Plant.GetComponent<SpriteRenderer>().sprite = plant_list[i];
                         Plant.SetActive(true);
@@ -203,9 +201,9 @@ public class Studyroom : MonoBehaviour {
     }
 	void Update()
     {
-        // On Android the system back button arrives as Escape. GetKey is true on every frame the
-        // key is held, so the load may be requested more than once.
-        if (Input.GetKey(KeyCode.Escape))
+        // On Android the system back button arrives as Escape. GetKeyDown is true only on the
+        // frame it is pressed, so a held key goes back once.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Application.LoadLevel("selection");
         }
@@ -765,7 +763,7 @@ public class Studyroom : MonoBehaviour {
     /// </summary>
     IEnumerator Miniegame()
     {
-        GameManager.Instance.Scene_mini = "Kitchen";
+        GameManager.Instance.Scene_mini = "StudyRoom";
         yield return new WaitForSeconds(0.3f);
         Application.LoadLevel("main");
         GameObject.Find("bg_sound").GetComponent<AudioSource>().mute = true;

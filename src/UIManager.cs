@@ -284,7 +284,7 @@ public class UIManager : MonoBehaviour
         // This folder's back sprite is the name plus "back" with no underscore. The filling and
         // packing folders use "_back".
         GetGameObject.go.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("_new_boxes_machine/" + name + "back");
-        PlayerPrefs.SetInt(name, 0);
+        PlayerPrefs.SetInt(name, 1);
 
 
         // Showing child 0 and disabling the Button keeps the same skin entry from being pressed
@@ -309,7 +309,7 @@ public class UIManager : MonoBehaviour
 
         GetGameObject.go.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("_icecream_filling_machine/" + name);
         GetGameObject.go.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("_icecream_filling_machine/" + name + "_back");
-        PlayerPrefs.SetInt(name, 0);
+        PlayerPrefs.SetInt(name, 1);
 
 
         EventSystem.current.currentSelectedGameObject.transform.GetChild(0).localScale = new Vector2(1, 1);
@@ -331,7 +331,7 @@ public class UIManager : MonoBehaviour
         print("name " + name);
         GetGameObject.go.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("_packing_machine/" + name);
         GetGameObject.go.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("_packing_machine/" + name + "_back");
-        PlayerPrefs.SetInt(name, 0);
+        PlayerPrefs.SetInt(name, 1);
 
 
         EventSystem.current.currentSelectedGameObject.transform.GetChild(0).localScale = new Vector2(1, 1);
@@ -346,7 +346,7 @@ public class UIManager : MonoBehaviour
 
         GetGameObject.go.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("truck/" + name);
 
-        PlayerPrefs.SetInt(name, 0);
+        PlayerPrefs.SetInt(name, 1);
 
 
         EventSystem.current.currentSelectedGameObject.transform.GetChild(0).localScale = new Vector2(1, 1);
@@ -774,7 +774,7 @@ public class UIManager : MonoBehaviour
         GameObject.Find("s_click_ui").GetComponent<AudioSource>().Play();
 
 
-        for (int i = 1; i <= GameObject.Find("UnitController").transform.childCount; i++)
+        for (int i = 1; i < GameObject.Find("UnitController").transform.childCount; i++)
         {
             if (SceneManager.GetActiveScene().name == "3_GamePlay_Factory_5" && PlayerPrefs.GetInt("unlock_" + i + "Factory_5") == 1)
             {

@@ -70,7 +70,7 @@ public class lunge : MonoBehaviour {
 			Helper.Instance.enable_disable_objects (wall_sign, true);
 			Floor.GetComponent<BoxCollider> ().enabled = true;
 			if (PlayerPrefs.GetString ("floor_change6") != null) {
-				for (int i = 1; i < floor_list.Length; i++) {
+				for (int i = 0; i < floor_list.Length; i++) {
 					if (PlayerPrefs.GetString ("floor_change6") == floor_list [i].name) {
 						Floor.GetComponent<SpriteRenderer> ().sprite = floor_list [i];
 						Floor.SetActive (true);
@@ -85,7 +85,7 @@ public class lunge : MonoBehaviour {
 			Helper.Instance.enable_disable_objects (sofa_sign, true);
 			wall.GetComponent<BoxCollider> ().enabled = true;
 			if (PlayerPrefs.GetString ("wall_change6") != null) {
-				for (int i = 1; i < wall_list.Length; i++) {
+				for (int i = 0; i < wall_list.Length; i++) {
 					if (PlayerPrefs.GetString ("wall_change6") == wall_list [i].name) {
 						wall.GetComponent<SpriteRenderer> ().sprite = wall_list [i];
 						wall.SetActive (true);
@@ -101,14 +101,14 @@ public class lunge : MonoBehaviour {
 			sofa1.GetComponent<BoxCollider> ().enabled = true;
 			sofa2.GetComponent<BoxCollider> ().enabled = true;
 			if (PlayerPrefs.GetString ("sofa_change6") != null) {
-				for (int i = 1; i < sofa_list.Length; i++) {
+				for (int i = 0; i < sofa_list.Length; i++) {
 					if (PlayerPrefs.GetString ("sofa_change6") == sofa1_list [i].name) {
 						sofa.GetComponent<SpriteRenderer> ().sprite = sofa1_list [i];
 						sofa.SetActive (true);
 						Debug.Log (sofa.GetComponent<SpriteRenderer> ().sprite.name);
 					}
 				}
-				for (int i = 1; i < sofa_list.Length; i++) {
+				for (int i = 0; i < sofa_list.Length; i++) {
 					if (PlayerPrefs.GetString ("sofa_change7") == sofa_list [i].name) {
 						sofa1.GetComponent<SpriteRenderer> ().sprite = sofa_list [i];
 						sofa1.SetActive (true);
@@ -126,7 +126,7 @@ public class lunge : MonoBehaviour {
 
 
 			if (PlayerPrefs.GetString ("table_change7") != null) {
-				for (int i = 1; i < table_list.Length; i++) {
+				for (int i = 0; i < table_list.Length; i++) {
 					if (PlayerPrefs.GetString ("table_change7") == table_list [i].name) {
 						table.GetComponent<SpriteRenderer> ().sprite = table_list [i];
 						table.SetActive (true);
@@ -142,7 +142,7 @@ public class lunge : MonoBehaviour {
 			Helper.Instance.enable_disable_objects (vase_sign, true);
 			Tv.GetComponent<BoxCollider> ().enabled = true;
 			if (PlayerPrefs.GetString ("tv_change") != null) {
-				for (int i = 1; i < tv_list.Length; i++) {
+				for (int i = 0; i < tv_list.Length; i++) {
 					if (PlayerPrefs.GetString ("tv_change") == tv_list [i].name) {
 						Tv.GetComponent<SpriteRenderer> ().sprite = tv_list [i];
 						Tv.SetActive (true);
@@ -158,7 +158,7 @@ public class lunge : MonoBehaviour {
 
 
 			if (PlayerPrefs.GetString ("vase_change7") != null) {
-				for (int i = 1; i < vase_list.Length; i++) {
+				for (int i = 0; i < vase_list.Length; i++) {
 					if (PlayerPrefs.GetString ("vase_change7") == vase_list [i].name) {
 						vase.GetComponent<SpriteRenderer> ().sprite = vase_list [i];
 						vase.SetActive (true);
@@ -171,7 +171,7 @@ public class lunge : MonoBehaviour {
 			Helper.Instance.enable_disable_objects (painting_sign, false);
 			painting.GetComponent<BoxCollider> ().enabled = true;
 			if (PlayerPrefs.GetString ("painting_change7") != null) {
-				for (int i = 1; i < painting_list.Length; i++) {
+				for (int i = 0; i < painting_list.Length; i++) {
 					if (PlayerPrefs.GetString ("painting_change7") == painting_list [i].name) {
 						painting.GetComponent<SpriteRenderer> ().sprite = painting_list [i];
 						painting.SetActive (true);
@@ -211,7 +211,7 @@ public class lunge : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			Application.LoadLevel ("selection");
 		}
 	}
@@ -666,7 +666,7 @@ public class lunge : MonoBehaviour {
 
 
 	IEnumerator Miniegame(){
-		GameManager.Instance.Scene_mini = "Kitchen";
+		GameManager.Instance.Scene_mini = "Lunge";
 		yield return new WaitForSeconds(0.3f);
 		Application.LoadLevel("main");
 		GameObject.Find("bg_sound").GetComponent<AudioSource>().mute=true;

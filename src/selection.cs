@@ -33,7 +33,7 @@ public class selection : MonoBehaviour
     {
         // Escape always returns to MainMenu by name. The other scenes instead step back one build
         // index.
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Application.LoadLevel("MainMenu");
             // The object named bg_sound is removed as well, so the menu cannot rely on it still

@@ -31,8 +31,10 @@ namespace UnityEngine
             if (!IsNull(go)) go.transform.root.gameObject.keep = true;
         }
 
-        public static T FindObjectOfType<T>() where T : Object =>
-            GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+        public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
+
+        public static T[] FindObjectsOfType<T>() where T : Object =>
+            GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToArray();
     }
 
     public sealed class GameObject : Object
@@ -80,7 +82,11 @@ namespace UnityEngine
             components.Add(c);
         }
 
-        public static GameObject Find(string name) => all.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+        // A name with '/' is a path: each part names the parent of the next.
+        public static GameObject Find(string name) => all.FirstOrDefault(g => g.activeInHierarchy && At(g, name.Split('/'), name.Count(ch => ch == '/')));
+
+        static bool At(GameObject g, string[] path, int i) =>
+            g.name == path[i] && (i == 0 || g.transform.parent != null && At(g.transform.parent.gameObject, path, i - 1));
 
         public void SendMessage(string methodName) => SendMessage(methodName, null);
 
@@ -403,7 +409,8 @@ namespace UnityEngine
         internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
         internal static bool mouse;
         public static Vector3 mousePosition { get; internal set; }
-        public static bool GetKey(KeyCode key) => keys.Contains(key);
+        internal static readonly Dictionary<KeyCode, long> pressedAt = new Dictionary<KeyCode, long>();
+        public static bool GetKeyDown(KeyCode key) => keys.Contains(key) && pressedAt[key] == Engine.frame;
         public static bool GetMouseButton(int button) => button == 0 && mouse;
         internal static readonly List<Touch> touches = new List<Touch>();
         public static int touchCount => touches.Count;
@@ -554,12 +561,14 @@ namespace UnityEngine
         public static Camera main => GameObject.all.Where(g => g.tag == "MainCamera" && g.activeInHierarchy)
                                                .Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
 
-        // Orthographic: the screen's height spans twice orthographicSize world units.
+        // Orthographic: the height in pixels of the target texture, else of the screen, spans twice
+        // orthographicSize world units.
         public Vector3 ScreenToWorldPoint(Vector3 p)
         {
-            float unit = 2f * orthographicSize / Screen.height;
+            float w = targetTexture?.width ?? Screen.width, h = targetTexture?.height ?? Screen.height;
+            float unit = 2f * orthographicSize / h;
             var c = transform.position;
-            return new Vector3(c.x + (p.x - Screen.width / 2f) * unit, c.y + (p.y - Screen.height / 2f) * unit, c.z + p.z);
+            return new Vector3(c.x + (p.x - w / 2f) * unit, c.y + (p.y - h / 2f) * unit, c.z + p.z);
         }
     }
 
@@ -686,9 +695,11 @@ namespace UnityEngine
             target.SendMessage(message, arg);
         }
 
+        /// <summary>Holds or releases a key; GetKeyDown sees a press on the next frame alone.</summary>
         public static void Key(KeyCode key, bool down)
         {
-            if (down) Input.keys.Add(key); else Input.keys.Remove(key);
+            if (!down) Input.keys.Remove(key);
+            else if (Input.keys.Add(key)) Input.pressedAt[key] = Engine.frame + 1;
         }
 
         public static void Mouse(bool down, Vector3 position)

@@ -46,12 +46,15 @@ public class iTween
 
     static float Num(Hashtable args, string key, float fallback) => args.ContainsKey(key) ? Convert.ToSingle(args[key]) : fallback;
 
+    // An easetype or looptype is taken as iTween's own enum or its name; any other value is ignored.
+    static string Name(object value) => value is string || value is EaseType || value is LoopType ? value.ToString() : "";
+
     // "speed" (units a second) wins over "time"; the easetype and looptype are read by their names.
     static Tweener Make(GameObject target, string kind, Hashtable args, Func<Vector3> get, Action<Vector3> set)
     {
         Tweener.Kill(target, kind);
-        var loop = args["looptype"]?.ToString() ?? "";
-        var ease = args["easetype"]?.ToString() ?? "";
+        var loop = Name(args["looptype"]);
+        var ease = Name(args["easetype"]);
         return new Tweener(target, get, set, Num(args, "time", 1f))
         {
             kind = kind,

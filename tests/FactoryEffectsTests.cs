@@ -193,13 +193,14 @@ public class FactoryEffectsTests : GameTest
         Open("helper", () =>
         {
             Add<Helper>("Helper");
-            foreach (var name in new[] { "wheel", "slider", "jumper", "sign", "button", "fade" }) Add<SpriteRenderer>(name);
+            foreach (var name in new[] { "wheel", "mill", "slider", "jumper", "sign", "button", "fade" }) Add<SpriteRenderer>(name);
             Add<MeshRenderer>("mesh");
             Make("target").transform.position = new Vector3(3, 2, 0);
             Add<ParticleSystem>("spark");
         });
         var helper = Helper.Instance;
         helper.RotateFun("wheel", false, Helper.easeType.linear, Helper.loopType.none, 0, 0, 90, 1f);
+        helper.RotateFun("mill", false, Helper.easeType.linear, Helper.loopType.pingPong, "z", 90, 1f, 0f);
         helper.MoveObject("slider", 2, 3, 1, 0);
         helper.MoveObjectY("jumper", 4, 0.5f, 0.5f);
         helper.SetSortingOrder("sign", 5, 0.5f);
@@ -218,6 +219,7 @@ public class FactoryEffectsTests : GameTest
         Assert.Equal(0f, Find("jumper").transform.localPosition.y);
         Player.Run(0.8f);
         Assert.Equal(90f, Find("wheel").transform.eulerAngles.z, 1);
+        Assert.Equal(81f, Find("mill").transform.eulerAngles.z, 0);
         Assert.Equal(2f, Find("slider").transform.localPosition.x, 2);
         Assert.Equal(3f, Find("slider").transform.localPosition.y, 2);
         Assert.Equal(4f, Find("jumper").transform.localPosition.y, 2);
@@ -272,7 +274,7 @@ public class FactoryEffectsTests : GameTest
     {
         Open("bath", () => MaskScene(true));
         var mask = Find("MaskCam").GetComponent<MaskCamera>();
-        Assert.Equal(480, mask.rnd.width);
+        Assert.Equal(800, mask.rnd.width);
         Assert.Same(mask.rnd, Find("MaskCam").GetComponent<Camera>().targetTexture);
         Assert.All(mask.Dust, d => Assert.Same(mask.rnd, d.GetTexture("_MaskTex")));
 
@@ -286,10 +288,19 @@ public class FactoryEffectsTests : GameTest
         Assert.Equal((240 - 32) / 480f, hole[0].x, 4);
         Assert.Equal((400 + 32) / 800f, hole[0].y, 4);
         Assert.Equal((240 + 32) / 480f, hole[2].x, 4);
+        Assert.Single(GL.Quads);
+        Player.Mouse(true, new Vector3(440, 240, 0));
+        Player.Run(1 / 30f);
+        Assert.Equal(3, GL.Quads.Count);
+        Assert.Equal(hole[0].x, GL.Quads[2][0].x, 4);
+        Player.Mouse(false, Vector3.zero);
+        Player.Run(0.1f);
+        Assert.Equal(3, GL.Quads.Count);
+        Player.Mouse(true, new Vector3(400, 240, 0));
+        Player.Run(1 / 30f);
         Player.Mouse(false, Vector3.zero);
         int cut = GL.Quads.Count;
-        Player.Run(0.1f);
-        Assert.Equal(cut, GL.Quads.Count);
+        Assert.Equal(4, cut);
 
         Open("tub", () => MaskScene(false));
         Player.Mouse(true, new Vector3(400, 240, 0));

@@ -168,6 +168,7 @@ public class FactoryHudTests : FactoryTest
         Player.Press(Child("sm_content", 1), ui, "ChangeStartMachine");
         Assert.Equal("start_machine_2", machine.GetComponent<SpriteRenderer>().sprite.name);
         Assert.Equal("start_machine_2back", Child("start_machine0", 0).GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Equal(1, PlayerPrefs.GetInt("start_machine_2"));
 
         ui.SendMessage("CloseScroller");
         Player.Run(0.1f);
@@ -256,6 +257,7 @@ public class FactoryHudTests : FactoryTest
         Assert.NotNull(Find("body1"));
         Assert.Equal(0f, buy.transform.localScale.x);
 
+        PlayerPrefs.SetInt("unlock_2Factory_1", 1);
         OpenFactory();
         Assert.NotNull(Find("body1"));
         Assert.Null(Find("unlock_1"));
@@ -307,6 +309,12 @@ public class FactoryHudTests : FactoryTest
         Player.Run(30.5f);
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(0f, Find("power").transform.localScale.x);
+
+        Find("PowerController").SendMessage("_powerX");
+        Player.Run(0.1f);
+        Assert.True(Time.timeScale > 1f);
+        OpenFactory();
+        Assert.Equal(1f, Time.timeScale);
     }
 
     static void SoundScene()
@@ -352,6 +360,7 @@ public class FactoryHudTests : FactoryTest
             values.score = Add<Text>("score").gameObject;
             values.ScoreToCoin = Add<Text>("ScoreToCoin").gameObject;
             Add<BoxCollider>("back").gameObject.AddComponent<LoadIceCreamFactory>();
+            Make("GameField", Make("Level"));
         });
         LoadIceCreamFactory.AddScore = 40;
         Object.DontDestroyOnLoad(Find("s_bg"));
@@ -361,6 +370,7 @@ public class FactoryHudTests : FactoryTest
         Assert.Equal(FactoryScene, GameManager2.Instance.CurrIceCreamSceneName);
         Player.Run(0.1f);
         Assert.Equal("main", Scene);
+        Assert.Equal(-3f, Find("Level/GameField").transform.localPosition.x);
         Assert.False(Find("s_bg").GetComponent<AudioSource>().isPlaying);
         Assert.Equal("0", Find("ScoreToCoin").GetComponent<Text>().text);
         Find("score").GetComponent<Text>().text = "7";

@@ -58,6 +58,10 @@ public class FactoryMenuTests : GameTest
         Assert.Equal("1_loading", Scene);
         Assert.True(music.isPlaying);
         Assert.Same(music.gameObject, Find("s_bg"));
+        SceneManager.LoadSceneAsync("0_mainMenu");
+        Player.Run(0.1f);
+        Assert.Same(music, Assert.Single(Object.FindObjectsOfType<AudioSource>(), a => a.name == "s_bg"));
+        Assert.True(music.isPlaying);
     }
 
     [Fact]

@@ -180,6 +180,7 @@ public class HouseTests : GameTest
         Player.Run(1f);
         Assert.True(lunge.wall_sign.activeSelf);
         lunge.Sofa_change(1);
+        lunge.Wall_change(0);
         Assert.Equal("sofa1_list1", PlayerPrefs.GetString("sofa_change6"));
         Assert.Equal("sofa_list1", PlayerPrefs.GetString("sofa_change7"));
 
@@ -196,6 +197,7 @@ public class HouseTests : GameTest
         lunge = Find("lunge").GetComponent<lunge>();
         Assert.Equal("floor_list2", lunge.Floor.GetComponent<SpriteRenderer>().sprite.name);
         Assert.Equal("sofa_list1", lunge.sofa2.GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Equal("wall_list0", lunge.wall.GetComponent<SpriteRenderer>().sprite.name);
         Assert.True(lunge.Floor.activeSelf);
         Player.Run(0.1f);
         Assert.False(lunge.floor_sign.activeSelf);
@@ -221,6 +223,7 @@ public class HouseTests : GameTest
         Assert.False(study.chair_panel.activeSelf);
 
         study.Wall_change(1);
+        study.Floor_change(0);
         study.Chair_change(2);
         Assert.True(Find("sofa_sparkle").GetComponent<ParticleSystem>().isPlaying);
         Assert.Equal("chair_list2", PlayerPrefs.GetString("chair_change8"));
@@ -235,10 +238,17 @@ public class HouseTests : GameTest
         study = Find("StudyRoom").GetComponent<Studyroom>();
         Assert.Equal("wall_list1", study.wall.GetComponent<SpriteRenderer>().sprite.name);
         Assert.Equal("chair_list2", study.chair.GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Equal("floor_list0", study.Floor.GetComponent<SpriteRenderer>().sprite.name);
         Assert.Equal(1, PlayerPrefs.GetInt("lockIcon_st0"));
 
         Find("StudyRoom").SendMessage("restat");
         Assert.Equal(0, PlayerPrefs.GetInt("chair_icon8"));
+
+        Player.AddScene("selection", SelectionScene);
+        Player.AddScene("MainMenu", () => { });
+        Player.Key(KeyCode.Escape, true);
+        Player.Run(0.2f);
+        Assert.Equal("selection", Scene);
     }
 
     static void BuyLocks<T>(string scene, string name, string prefix) where T : MonoBehaviour, new()
@@ -390,14 +400,21 @@ public class HouseTests : GameTest
         Find("lunge").SendMessage("Miniegame");
         Player.Run(0.4f);
         Assert.Equal("main", Scene);
-        Assert.Equal("Kitchen", GameManager.Instance.Scene_mini);
+        Assert.Equal("Lunge", GameManager.Instance.Scene_mini);
         Assert.True(Find("bg_sound").GetComponent<AudioSource>().mute);
+
+        Open("StudyRoom", () => RoomScene<Studyroom>("StudyRoom", "lockIcon_st"));
+        Find("StudyRoom").SendMessage("Miniegame");
+        Player.Run(0.4f);
+        Assert.Equal("StudyRoom", GameManager.Instance.Scene_mini);
     }
 
     [Fact]
     public void H10_RateCallOutAppearsAndBackGoesToTheSceneBefore()
     {
         Player.AddScene("Bedroom", () => Add<SceneThree>("back"));
+        Player.AddScene("kids", () => Add<SceneFour>("back"));
+        Player.AddScene("front", () => Add<SceneFive>("back"));
         Player.AddScene("ending", () =>
         {
             Add<LastScene>("last");
@@ -412,10 +429,16 @@ public class HouseTests : GameTest
         Assert.True(Shown("rate_us"));
 
         Player.Key(KeyCode.Escape, true);
-        Player.Run(0.1f);
-        Assert.Equal("Bedroom", Scene);
-        Assert.True(Logged("build index -1 couldn't be loaded"));
-        Assert.Equal("Bedroom", Scene);
+        Player.Run(0.2f);
+        Assert.Equal("front", Scene);
+        foreach (var before in new[] { "kids", "Bedroom", "Bedroom" })
+        {
+            Player.Key(KeyCode.Escape, false);
+            Player.Key(KeyCode.Escape, true);
+            Player.Run(0.1f);
+            Assert.Equal(before, Scene);
+        }
+        Assert.Single(Player.Log, l => l.Contains("build index -1 couldn't be loaded"));
     }
 
     [Fact]
