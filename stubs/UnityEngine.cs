@@ -83,7 +83,11 @@ namespace UnityEngine
         }
 
         // A name with '/' is a path: each part names the parent of the next.
-        public static GameObject Find(string name) => all.FirstOrDefault(g => g.activeInHierarchy && At(g, name.Split('/'), name.Count(ch => ch == '/')));
+        public static GameObject Find(string name)
+        {
+            var path = name.Split('/');
+            return all.FirstOrDefault(g => g.activeInHierarchy && At(g, path, path.Length - 1));
+        }
 
         static bool At(GameObject g, string[] path, int i) =>
             g.name == path[i] && (i == 0 || g.transform.parent != null && At(g.transform.parent.gameObject, path, i - 1));
