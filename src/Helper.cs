@@ -185,10 +185,10 @@ public class Helper : MonoBehaviour {
 
 	public void SetAlphaColor(string name , float time, float alpha)
 	{
-		StartCoroutine (waitingforDrag (name, time, alpha));
+		StartCoroutine (waitingforAlpha (name, time, alpha));
 	}
 
-	IEnumerator waitingforDrag(string name,float time, float alpha)
+	IEnumerator waitingforAlpha(string name,float time, float alpha)
 	{
 		yield return new WaitForSeconds (time);
 		GameObject.Find (name).GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, alpha);
@@ -201,10 +201,10 @@ public class Helper : MonoBehaviour {
 
 	public void enable_disable_collider(string name,bool flag,float time)
 	{
-		StartCoroutine(waitingforDrag (name, flag, time));
+		StartCoroutine(waitingforCollider (name, flag, time));
 	}
 
-	IEnumerator waitingforDrag(string name,bool flag,float time)
+	IEnumerator waitingforCollider(string name,bool flag,float time)
 	{
 		yield return new WaitForSeconds (time);
 		GameObject.Find (name).GetComponent<BoxCollider> ().enabled = flag;
