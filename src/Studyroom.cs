@@ -19,7 +19,7 @@ public class Studyroom : MonoBehaviour {
     /// Counts placements so OK() can rotate through three praise clips. It runs 1, 2, 3 and then
     /// back to 0.
     /// </summary>
-    int a;
+    int cheer_count;
     public GameObject Coin_text;
     public Sprite[] table_list, chair_list, floor_list, book_list, wall_list, lamp_list, painting_list, plant_list;
     public GameObject table_panel, chair_panel, floor_panel, book_panel, wall_panel, lamp_panel, painting_panel, plant_panel;
@@ -216,22 +216,22 @@ public class Studyroom : MonoBehaviour {
     /// </summary>
     IEnumerator OK()
     {
-        a = a + 1;
-        if (a == 1)
+        cheer_count = cheer_count + 1;
+        if (cheer_count == 1)
         {
             GameObject.Find("amazing (1)").GetComponent<AudioSource>().Play();
         }        
 
-        if (a == 2)
+        if (cheer_count == 2)
         {
             GameObject.Find("cool (1)").GetComponent<AudioSource>().Play();
         }
 
-        if (a == 3)
+        if (cheer_count == 3)
         {
             GameObject.Find("perfect_02 (1)").GetComponent<AudioSource>().Play();
             // Resetting here keeps the cycle at amazing, cool, perfect, then repeat.
-            a = 0;
+            cheer_count = 0;
         }
         yield return new WaitForSeconds(0.5f);
         Floor.GetComponent<BoxCollider>().enabled = true;
@@ -444,7 +444,6 @@ public class Studyroom : MonoBehaviour {
     /// tween only moves the transform.
     /// </summary>
     public void Floor_change(int i){
-        // This local a hides the field a, so the praise counter is left untouched.
         int a = UnityEngine.Random.Range(1, 4);
         Floor.SetActive(true);
         floor_sign.SetActive(false);
