@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 public class GetTruckInfo : MonoBehaviour {
 	public int packCcounter;
 
-	private int _c;
+	private int capacity;
 	private int _cChecker;
 	public bool truck_flag = true;
 
@@ -104,12 +104,12 @@ public class GetTruckInfo : MonoBehaviour {
 			gameObject.GetComponent<BoxCollider> ().enabled = false;
 
 		
-			gameObject.transform.parent.GetChild (0).GetChild (0).transform.localScale = new Vector2 (gameObject.transform.parent.GetChild (0).GetChild (0).transform.localScale.x+1f/_c , gameObject.transform.parent.GetChild (0).GetChild (0).transform.localScale.y);
+			gameObject.transform.parent.GetChild (0).GetChild (0).transform.localScale = new Vector2 (gameObject.transform.parent.GetChild (0).GetChild (0).transform.localScale.x+1f/capacity , gameObject.transform.parent.GetChild (0).GetChild (0).transform.localScale.y);
 			gameObject.transform.parent.transform.DOShakePosition (0.3f,0.3f,1,90,false).SetEase (Ease.Linear);
 			StartCoroutine (waitoenable ());
 			packCcounter++;
-			gameObject.transform.parent.GetChild (0).GetChild (1).GetComponent<tk2dTextMesh> ().text = (_c-packCcounter).ToString () + " |" + (_c * 5 * 10 + (_c + 300));
-			if (packCcounter == _c) {
+			gameObject.transform.parent.GetChild (0).GetChild (1).GetComponent<tk2dTextMesh> ().text = (capacity-packCcounter).ToString () + " |" + (capacity * 5 * 10 + (capacity + 300));
+			if (packCcounter == capacity) {
 				gameObject.transform.parent.transform.DOLocalMove (new Vector2 (40.43f, -8.74f), 0.5f).OnComplete (()=>SetPackCounter ()).SetDelay (1f);
 
 				gameObject.transform.parent.DOLocalMove (new Vector2 (13.87f, -3.9f), 0.5f).SetEase (Ease.Linear).SetDelay (2f);
@@ -118,7 +118,7 @@ public class GetTruckInfo : MonoBehaviour {
 				GameObject.Find ("s_truck_go").GetComponent<AudioSource> ().Play ();
 				GameObject parentY = gameObject.transform.parent.gameObject.transform.parent.gameObject;
 				print (parentY.name);
-				parentY.transform.parent.GetChild(0).GetComponent<coinController>().coinArray.Add( _c * 5 * 10 + (_c + 300));
+				parentY.transform.parent.GetChild(0).GetComponent<coinController>().coinArray.Add( capacity * 5 * 10 + (capacity + 300));
 				parentY.transform.parent.GetChild (0).GetComponent<coinController> ().count++;
 				parentY.transform.parent.GetChild (0).transform.GetChild (3).GetComponent<ParticleSystem> ().Play ();
 
@@ -143,47 +143,47 @@ public class GetTruckInfo : MonoBehaviour {
 	void resetTruckCapacity ()
 	{
 		if (gameObject.transform.parent.GetComponent<SpriteRenderer> ().sprite.name == "truck_1") {
-			_c = 10;
+			capacity = 10;
 		}
 		if (gameObject.transform.parent.GetComponent<SpriteRenderer> ().sprite.name == "truck_2") {
-			_c = 15;
+			capacity = 15;
 		}
 		if (gameObject.transform.parent.GetComponent<SpriteRenderer> ().sprite.name == "truck_3") {
-			_c = 20;
+			capacity = 20;
 		}
 		if (gameObject.transform.parent.GetComponent<SpriteRenderer> ().sprite.name == "truck_4") {
-			_c = 35;
+			capacity = 35;
 		}
 		if (gameObject.transform.parent.GetComponent<SpriteRenderer> ().sprite.name == "truck_5") {
-			_c = 40;
+			capacity = 40;
 		}
 		if (gameObject.transform.parent.GetComponent<SpriteRenderer> ().sprite.name == "truck_6") {
-			_c = 45;
+			capacity = 45;
 		}
 		if (gameObject.transform.parent.GetComponent<SpriteRenderer> ().sprite.name == "truck_7") {
-			_c = 50;
+			capacity = 50;
 		}
 		if (gameObject.transform.parent.GetComponent<SpriteRenderer> ().sprite.name == "truck_8") {
-			_c = 65;
+			capacity = 65;
 		}
 		if (gameObject.transform.parent.GetComponent<SpriteRenderer> ().sprite.name == "truck_9") {
-			_c = 70;
+			capacity = 70;
 		}
 		if (gameObject.transform.parent.GetComponent<SpriteRenderer> ().sprite.name == "truck_10") {
-			_c = 75;
+			capacity = 75;
 		}
 		if (gameObject.transform.parent.GetComponent<SpriteRenderer> ().sprite.name == "truck_11") {
-			_c = 100;
+			capacity = 100;
 		}
 		if (gameObject.transform.parent.GetComponent<SpriteRenderer> ().sprite.name == "truck_12") {
-			_c = 105;
+			capacity = 105;
 		}
 		if (gameObject.transform.parent.GetComponent<SpriteRenderer> ().sprite.name == "truck_13") {
-			_c = 120;
+			capacity = 120;
 		}
         if (gameObject.transform.parent.GetComponent<SpriteRenderer>().sprite.name == "truck_14")
         {
-            _c = 25;
+            capacity = 25;
         }
         if (!truck_flag) {
 			gameObject.transform.parent.GetChild (0).GetChild (0).transform.localScale = new Vector2 (0, gameObject.transform.parent.GetChild (0).GetChild (0).transform.localScale.y);
@@ -191,9 +191,9 @@ public class GetTruckInfo : MonoBehaviour {
 			packCcounter = 0;
 		}
 
-		part = 10f / _c;
+		part = 10f / capacity;
 
-		gameObject.transform.parent.GetChild (0).GetChild (1).GetComponent<tk2dTextMesh> ().text = (_c-packCcounter).ToString () + " |" + (_c * 5 * 10 + (_c + 300));
+		gameObject.transform.parent.GetChild (0).GetChild (1).GetComponent<tk2dTextMesh> ().text = (capacity-packCcounter).ToString () + " |" + (capacity * 5 * 10 + (capacity + 300));
 
 	}
 
