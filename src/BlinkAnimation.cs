@@ -11,9 +11,9 @@ public class BlinkAnimation : MonoBehaviour
     {
         // Frames advance from index 0 after a wait of time seconds each, so the first frame
         // appears after one delay, not at once.
-        statCardAnimation();
+        startAnimation();
     }
-    void statCardAnimation()
+    void startAnimation()
     {
         StartCoroutine(waitforAnim());
     }

@@ -13,7 +13,7 @@ public class GetValues : MonoBehaviour
     {
         
 
-        StartCoroutine(_ShiftScoreIntoScoreString());
+        StartCoroutine(_ShiftScoreIntoCoins());
      
         ScoreToCoin.GetComponent<Text>().text = "0";
         score.GetComponent<Text>().text = "0";
@@ -32,7 +32,7 @@ public class GetValues : MonoBehaviour
     /// Reads the score label after a one second wait, writes half of it as coins, then restarts
     /// itself, so this repeats every second while enabled.
     /// </summary>
-    IEnumerator _ShiftScoreIntoScoreString()
+    IEnumerator _ShiftScoreIntoCoins()
     {
 
         yield return new WaitForSeconds(1f);
@@ -44,7 +44,7 @@ public class GetValues : MonoBehaviour
                 ScoreToCoin.GetComponent<Text>().text = (TotalScore / 2).ToString();
                 GameManager2.Instance. coins_total_revenue = (TotalScore / 2);
 
-        StartCoroutine(_ShiftScoreIntoScoreString());
+        StartCoroutine(_ShiftScoreIntoCoins());
 
     }
 }

@@ -33,7 +33,7 @@ public class PackMovement : MonoBehaviour
     {
         packCounter = 0;
         yield return new WaitForSeconds(pm_delay);
-        news();
+        MovePacks();
         InvokeRepeating("PackCounterInTruck", packAprrox + 1f, pm_time);
     }
 
@@ -41,7 +41,7 @@ public class PackMovement : MonoBehaviour
     /// Each pack restarts from its own position and slides to final every 5 seconds; pack2 and
     /// pack3 start 4 seconds late, 1 is 1 second late.
     /// </summary>
-    void news()
+    void MovePacks()
     {
         print("call _ news ");
         pack1.transform.DOLocalMove(final.transform.localPosition, pm_time).SetEase(Ease.Linear).SetLoops(-1, LoopType.Restart).SetDelay(1f);
