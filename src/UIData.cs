@@ -127,10 +127,9 @@ public class UIData : MonoBehaviour
         // The first call on a given calendar day returns true and records that day; every later
         // call that day returns false. Dates are appended to "AllDay" with a "/" separator and
         // matched by substring, using the device's long date format.
-        if (!UnityEngine.PlayerPrefs.GetString("AllDay").Contains((System.DateTime.Now.ToLongDateString()).ToString()))
+        if (!UnityEngine.PlayerPrefs.GetString("AllDay").Contains(System.DateTime.Now.ToLongDateString()))
         {
-            string cunDay = UnityEngine.PlayerPrefs.GetString("AllDay");
-            UnityEngine.PlayerPrefs.SetString("AllDay", cunDay + "/" + (System.DateTime.Now.ToLongDateString()).ToString());
+            UnityEngine.PlayerPrefs.SetString("AllDay", UnityEngine.PlayerPrefs.GetString("AllDay") + "/" + System.DateTime.Now.ToLongDateString());
             return true;
         }
         return false;
